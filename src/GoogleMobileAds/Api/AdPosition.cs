@@ -1,0 +1,21 @@
+#region
+
+
+#endregion
+
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Values are explicit, so their numbers stay fixed if members are reordered.
+    /// </summary>
+    public enum AdPosition
+    {
+        Top = 0,
+        Bottom = 1,
+        TopLeft = 2,
+        TopRight = 3,
+        BottomLeft = 4,
+        BottomRight = 5,
+        Center = 6
+    }
+}
