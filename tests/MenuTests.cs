@@ -32,4 +32,71 @@ public class MenuTests
         Assert.True(effects.isPlaying);
         Assert.Contains("cannot tap MainMenu/MainPlayButton", output);
     }
+
+    [Fact]
+    public void PickingTheThirdPatientZoomsItWithItsSoundAndOpensItsPlayScreen()
+    {
+        string output = New("tap MainMenu/MainPlayButton", "tap char3", "tap char1");
+        Assert.Contains("cannot tap char1", output);
+        Assert.NotNull(Find("Caption3"));
+        Assert.Null(Find("Caption1"));
+        for (int i = 1; i <= 4; i++)
+        {
+            Assert.False(Find("char" + i).GetComponent<BoxCollider>().enabled);
+            Assert.Equal(i == 3 ? 4 : 2, Find("char" + i).GetComponent<SpriteRenderer>().sortingOrder);
+            Assert.Equal(i == 3 ? 3 : -2, Find("char" + i + "/char" + i + "bg").GetComponent<SpriteRenderer>().sortingOrder);
+        }
+        var voice = Find("SoundManager/Voice").GetComponent<AudioSource>();
+        Assert.True(voice.isPlaying && voice.clip.name == "gorillaSound");
+        Assert.Contains("char3 pos=(0, -65, 0) scale=(55, 55, 1) rot=0 ", Play("wait 1.1", "show char3"));
+        Play("wait 3");
+        Assert.NotNull(Find("UI Root/MainGamePlayPanelForCharacter3(Clone)"));
+        Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
+    }
+
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(4)]
+    public void PickingAnotherPatientOpensItsOwnPlayScreenSilently(int patient)
+    {
+        New("tap MainMenu/MainPlayButton", "tap char" + patient, "wait 4.2");
+        Assert.NotNull(Find("MainGamePlayPanelForCharacter" + patient + "(Clone)"));
+        Assert.Single(new[] { 1, 2, 3, 4 }, n => Find("MainGamePlayPanelForCharacter" + n + "(Clone)") != null);
+        Assert.False(Find("SoundManager/Voice").GetComponent<AudioSource>().isPlaying);
+    }
+
+    [Fact]
+    public void PreviousButtonReturnsToTheMainMenuFromSelectionAndFromPlay()
+    {
+        New("tap MainMenu/MainPlayButton", "tap PreviousButton");
+        Assert.NotNull(Find("MainMenu"));
+        Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
+
+        Play("tap MainMenu/MainPlayButton", "tap char1", "wait 4.2", "tap MainGamePlayPanelForCharacter1(Clone)/PreviousButton");
+        Assert.NotNull(Find("MainMenu"));
+        Assert.Null(Find("MainGamePlayPanelForCharacter1(Clone)"));
+        Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
+        var music = Find("SoundManager/Music").GetComponent<AudioSource>();
+        Assert.True(music.isPlaying && music.clip.name == "backGroundMusic");
+
+        // Each selection panel copy has its own button list, so one tap goes back once.
+        Play("tap MainMenu/MainPlayButton");
+        Assert.Single(Find("PreviousButton").GetComponent<UIEventTrigger>().onClick);
+        Play("tap PreviousButton");
+        Assert.NotNull(Find("MainMenu"));
+    }
+
+    [Fact]
+    public void EscapeReturnsToTheMainMenuFromSelectionAndFromPlay()
+    {
+        New("tap MainMenu/MainPlayButton", "key Escape");
+        Assert.NotNull(Find("MainMenu"));
+        Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
+
+        Play("tap MainMenu/MainPlayButton", "tap char2", "wait 4.2", "key Escape");
+        Assert.NotNull(Find("MainMenu"));
+        Assert.Null(Find("MainGamePlayPanelForCharacter2(Clone)"));
+        Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
+    }
 }
