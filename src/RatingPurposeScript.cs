@@ -113,6 +113,7 @@ public class RatingPurposeScript : MonoBehaviour {
         }
 
         panelForReview.SetActive(false);
+        toggleReviewButton = false;
     }
 
 
