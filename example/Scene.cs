@@ -282,7 +282,7 @@ public static class Scene
     }
 
     static Component Add(GameObject obj, string type) =>
-        (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(typeof(UITweener).Assembly.GetType(type)).Invoke(obj, null);
+        (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(typeof(gameplayProperties).Assembly.GetType(type)).Invoke(obj, null);
 
     static void Set(object target, string field, object value) =>
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);

@@ -124,9 +124,9 @@ namespace UnityEngine
         public Vector3 position => parentTransform is null ? localPosition
             : parentTransform.position + parentTransform.rotation * Vector3.Scale(parentTransform.lossyScale, localPosition);
 
-        public Quaternion rotation => parentTransform is null ? localRotation : parentTransform.rotation * localRotation;
+        internal Quaternion rotation => parentTransform is null ? localRotation : parentTransform.rotation * localRotation;
 
-        public Vector3 lossyScale => parentTransform is null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
+        internal Vector3 lossyScale => parentTransform is null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
 
         public int childCount => children.Count;
 
