@@ -1,10 +1,8 @@
 // Stand-in for the game engine's object model (UnityEngine.Object, GameObject, Component, Behaviour,
 // MonoBehaviour, Transform): a plain scene of objects that the frame loop in Engine.cs runs.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -144,11 +142,8 @@ namespace UnityEngine
             parentTransform = newParent;
             if (newParent is null) Engine.roots.Add(gameObject);
             else newParent.children.Add(this);
-            if (!worldPositionStays || newParent is null)
-            {
-                if (newParent is null) { localPosition = worldPosition; localRotation = worldRotation; localScale = worldScale; }
-                return;
-            }
+            if (newParent is null) (localPosition, localRotation, localScale) = (worldPosition, worldRotation, worldScale);
+            if (newParent is null || !worldPositionStays) return;
             Quaternion inverse = Quaternion.Inverse(newParent.rotation);
             localPosition = Vector3.Divide(inverse * (worldPosition - newParent.position), newParent.lossyScale);
             localRotation = inverse * worldRotation;
