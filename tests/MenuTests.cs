@@ -4,6 +4,14 @@ using static Game;
 
 public class MenuTests
 {
+    // The main menu is back, and the selection screen and the given play screen are gone.
+    static void AssertBackAtTheMainMenu(string playPanel)
+    {
+        Assert.NotNull(Find("MainMenu"));
+        Assert.Null(Find(playPanel));
+        Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
+    }
+
     [Fact]
     public void StartShowsTheMainMenuWithMusicAndAdsInitialised()
     {
@@ -74,9 +82,7 @@ public class MenuTests
         Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
 
         Play("tap MainMenu/MainPlayButton", "tap char1", "wait 4.2", "tap MainGamePlayPanelForCharacter1(Clone)/PreviousButton");
-        Assert.NotNull(Find("MainMenu"));
-        Assert.Null(Find("MainGamePlayPanelForCharacter1(Clone)"));
-        Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
+        AssertBackAtTheMainMenu("MainGamePlayPanelForCharacter1(Clone)");
         var music = Find("SoundManager/Music").GetComponent<AudioSource>();
         Assert.True(music.isPlaying && music.clip.name == "backGroundMusic");
 
@@ -95,8 +101,6 @@ public class MenuTests
         Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
 
         Play("tap MainMenu/MainPlayButton", "tap char2", "wait 4.2", "key Escape");
-        Assert.NotNull(Find("MainMenu"));
-        Assert.Null(Find("MainGamePlayPanelForCharacter2(Clone)"));
-        Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
+        AssertBackAtTheMainMenu("MainGamePlayPanelForCharacter2(Clone)");
     }
 }
