@@ -6,7 +6,7 @@ using static Game;
 public class LevelTests
 {
     static string Open(int patient, params string[] commands) =>
-        New(new[] { "tap MainMenu/MainPlayButton", "tap char" + patient, "wait 4.2" }.Concat(commands).ToArray());
+        New(new[] { "tap MainMenu/MainPlayButton", "tap char" + patient, "wait 4" }.Concat(commands).ToArray());
 
     // Treats each problem with the tool, the drag held 3 s, then a second for the problem to go.
     static string Treat(string tool, params string[] problems) =>
