@@ -140,10 +140,14 @@ namespace UnityEngine
             if (parentTransform is null) Engine.roots.Remove(gameObject);
             else parentTransform.children.Remove(this);
             parentTransform = newParent;
-            if (newParent is null) Engine.roots.Add(gameObject);
-            else newParent.children.Add(this);
-            if (newParent is null) (localPosition, localRotation, localScale) = (worldPosition, worldRotation, worldScale);
-            if (newParent is null || !worldPositionStays) return;
+            if (newParent is null)
+            {
+                Engine.roots.Add(gameObject);
+                (localPosition, localRotation, localScale) = (worldPosition, worldRotation, worldScale);
+                return;
+            }
+            newParent.children.Add(this);
+            if (!worldPositionStays) return;
             Quaternion inverse = Quaternion.Inverse(newParent.rotation);
             localPosition = Vector3.Divide(inverse * (worldPosition - newParent.position), newParent.lossyScale);
             localRotation = inverse * worldRotation;
