@@ -114,12 +114,12 @@ public class gameplayProperties : MonoBehaviour {
 			SoundManager.instance.audioSource3.Stop ();
 			SoundManager.instance.ButtonClick ();
 			SoundManager.instance.audioSource2.Stop ();
-			if (selectionMenu != null) {
+			if (selectionMenuProp != null && selectionMenuProp.activeSelf) {
 				SoundManager.instance.backGroundMusicPlay ();
 				mainMenu.SetActive (true);
 				Destroy (selectionMenuProp);
 			}
-			if (char1Gameplay != null) {
+			if (char1GameplayProp != null) {
 				selectionMenuProp.SetActive (true);
 				// These values undo ZoomCharacter: the slot is the TweenPosition start, scale 25
 				// and an 8-degree tilt, with all four colliders turned back on.
@@ -133,7 +133,7 @@ public class gameplayProperties : MonoBehaviour {
 				Destroy (char1GameplayProp);
 			}
 
-			if(char2Gameplay != null){
+			if(char2GameplayProp != null){
 				selectionMenuProp.SetActive (true);
 				GameObject.Find ("char2").transform.localPosition = new Vector3 (100 , 100 , 0);
 				GameObject.Find ("char2").transform.localScale = new Vector3 (25 , 25 , 0);
@@ -145,7 +145,7 @@ public class gameplayProperties : MonoBehaviour {
 				Destroy (char2GameplayProp);
 			}
 
-			if(char3Gameplay != null){
+			if(char3GameplayProp != null){
 				selectionMenuProp.SetActive (true);
 				GameObject.Find ("char3").transform.localPosition = new Vector3 (-100 , -140 , 0);
 				GameObject.Find ("char3").transform.localScale = new Vector3 (25 , 25 , 0);
@@ -157,7 +157,7 @@ public class gameplayProperties : MonoBehaviour {
 				Destroy (char3GameplayProp);
 			}
 
-			if(char4Gameplay != null){
+			if(char4GameplayProp != null){
 				selectionMenuProp.SetActive (true);
 				GameObject.Find ("char4").transform.localPosition = new Vector3 (100 , -140 , 0);
 				GameObject.Find ("char4").transform.localScale = new Vector3 (25 , 25 , 0);
@@ -179,14 +179,12 @@ public class gameplayProperties : MonoBehaviour {
 		SoundManager.instance.audioSource3.Stop ();
 		SoundManager.instance.ButtonClick ();
 		SoundManager.instance.audioSource2.Stop ();
-		if (selectionMenu != null) {
+		if (selectionMenuProp != null && selectionMenuProp.activeSelf) {
 			SoundManager.instance.backGroundMusicPlay ();
 			mainMenu.SetActive (true);
-			// Destroy takes effect at the end of the frame, so selectionMenuProp still refers to a
-			// live object in the checks below.
 			Destroy (selectionMenuProp);
 		}
-		if (char1Gameplay != null) {
+		if (char1GameplayProp != null) {
 			selectionMenuProp.SetActive (true);
 			GameObject.Find ("char1").transform.localPosition = new Vector3 (-100 , 100 , 0);
 			GameObject.Find ("char1").transform.localScale = new Vector3 (25 , 25 , 0);
@@ -198,7 +196,7 @@ public class gameplayProperties : MonoBehaviour {
 			Destroy (char1GameplayProp);
 		}
 
-		if(char2Gameplay != null){
+		if(char2GameplayProp != null){
 			selectionMenuProp.SetActive (true);
 			GameObject.Find ("char2").transform.localPosition = new Vector3 (100 , 100 , 0);
 			GameObject.Find ("char2").transform.localScale = new Vector3 (25 , 25 , 0);
@@ -210,7 +208,7 @@ public class gameplayProperties : MonoBehaviour {
 			Destroy (char2GameplayProp);
 		}
 
-		if(char3Gameplay != null){
+		if(char3GameplayProp != null){
 			selectionMenuProp.SetActive (true);
 			GameObject.Find ("char3").transform.localPosition = new Vector3 (-100 , -140 , 0);
 			GameObject.Find ("char3").transform.localScale = new Vector3 (25 , 25 , 0);
@@ -222,7 +220,7 @@ public class gameplayProperties : MonoBehaviour {
 			Destroy (char3GameplayProp);
 		}
 
-		if(char4Gameplay != null){
+		if(char4GameplayProp != null){
 			selectionMenuProp.SetActive (true);
 			GameObject.Find ("char4").transform.localPosition = new Vector3 (100 , -140 , 0);
 			GameObject.Find ("char4").transform.localScale = new Vector3 (25 , 25 , 0);

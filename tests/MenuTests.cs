@@ -4,12 +4,13 @@ using static Game;
 
 public class MenuTests
 {
-    // The main menu is back, and the selection screen and the given play screen are gone.
-    static void AssertBackAtTheMainMenu(string playPanel)
+    // The selection screen is back with the patient in its slot, every patient tappable, and the play screen gone.
+    static void AssertBackAtTheSelection(int patient, string slot)
     {
-        Assert.NotNull(Find("MainMenu"));
-        Assert.Null(Find(playPanel));
-        Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
+        Assert.Null(Find("MainGamePlayPanelForCharacter" + patient + "(Clone)"));
+        Assert.Null(Find("MainMenu"));
+        Assert.Contains($"char{patient} pos={slot} scale=(25, 25, 0) rot=8 ", Play("show char" + patient));
+        for (int i = 1; i <= 4; i++) Assert.True(Find("char" + i).GetComponent<BoxCollider>().enabled);
     }
 
     [Fact]
@@ -75,32 +76,37 @@ public class MenuTests
     }
 
     [Fact]
-    public void PreviousButtonReturnsToTheMainMenuFromSelectionAndFromPlay()
+    public void PreviousButtonReturnsToTheMainMenuFromSelectionAndToTheSelectionFromPlay()
     {
         New("tap MainMenu/MainPlayButton", "tap PreviousButton");
         Assert.NotNull(Find("MainMenu"));
         Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
 
         Play("tap MainMenu/MainPlayButton", "tap char1", "wait 4.2", "tap MainGamePlayPanelForCharacter1(Clone)/PreviousButton");
-        AssertBackAtTheMainMenu("MainGamePlayPanelForCharacter1(Clone)");
-        var music = Find("SoundManager/Music").GetComponent<AudioSource>();
-        Assert.True(music.isPlaying && music.clip.name == "backGroundMusic");
+        AssertBackAtTheSelection(1, "(-100, 100, 0)");
+        Play("tap char4", "wait 4.2");
+        Assert.NotNull(Find("MainGamePlayPanelForCharacter4(Clone)"));
 
         // Each selection panel copy has its own button list, so one tap goes back once.
-        Play("tap MainMenu/MainPlayButton");
+        Play("tap MainGamePlayPanelForCharacter4(Clone)/PreviousButton", "tap PreviousButton", "tap MainMenu/MainPlayButton");
         Assert.Single(Find("PreviousButton").GetComponent<UIEventTrigger>().onClick);
         Play("tap PreviousButton");
         Assert.NotNull(Find("MainMenu"));
+        var music = Find("SoundManager/Music").GetComponent<AudioSource>();
+        Assert.True(music.isPlaying && music.clip.name == "backGroundMusic");
     }
 
     [Fact]
-    public void EscapeReturnsToTheMainMenuFromSelectionAndFromPlay()
+    public void EscapeReturnsToTheMainMenuFromSelectionAndToTheSelectionFromPlay()
     {
         New("tap MainMenu/MainPlayButton", "key Escape");
         Assert.NotNull(Find("MainMenu"));
         Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
 
         Play("tap MainMenu/MainPlayButton", "tap char2", "wait 4.2", "key Escape");
-        AssertBackAtTheMainMenu("MainGamePlayPanelForCharacter2(Clone)");
+        AssertBackAtTheSelection(2, "(100, 100, 0)");
+        Play("key Escape");
+        Assert.NotNull(Find("MainMenu"));
+        Assert.Null(Find("MainCharacterSelectionPanel(Clone)"));
     }
 }
