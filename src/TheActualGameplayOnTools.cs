@@ -786,8 +786,11 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 sprayParticlePositioning.transform.localPosition = new Vector3(-1.034988f, 1.162008f, -0.7305492f);
                 sprayParticlePositioning.transform.localRotation = Quaternion.Euler(0, 1.5f, 109.8f);
 
-                Invoke("increaseTimeForAirPressureBy1", 2);
-                Invoke("increaseCountBy1", 4);
+                if (countForSound == 1)
+                {
+                    Invoke("increaseTimeForAirPressureBy1", 2);
+                    Invoke("increaseCountBy1", 4);
+                }
             }
 
 

@@ -160,6 +160,8 @@ public class LevelTests
         Assert.Equal(9, GameOverScriptChar4.instance.countProblems);
         output += Play("wait 2.5");
         AssertWon(4, output);
+        // One spray counts once: the tenth problem, then the one the win adds.
+        Assert.Equal(11, GameOverScriptChar4.instance.countProblems);
         // The hint goes 8 s after it came, though the script asks again every frame.
         Assert.NotNull(Find("HintAirPressure(Clone)"));
         Play("wait 2");
