@@ -32,6 +32,7 @@ public class TakingPicNdSaving : MonoBehaviour {
         screenTexture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         screenTexture.Apply();
         byte[] dataToSave = screenTexture.EncodeToPNG();
+        Destroy(screenTexture);
         destination = Path.Combine(Application.persistentDataPath,DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
         Debug.Log(destination);
         File.WriteAllBytes(destination, dataToSave);
@@ -50,6 +51,7 @@ public class TakingPicNdSaving : MonoBehaviour {
         screenTexture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         screenTexture.Apply();
         byte[] dataToSave = screenTexture.EncodeToPNG();
+        Destroy(screenTexture);
         destination = Path.Combine(Application.persistentDataPath, DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
         Debug.Log(destination);
         File.WriteAllBytes(destination, dataToSave);
