@@ -15,7 +15,7 @@ public class Myads4 : MonoBehaviour
     {
         string url = "http://promo-icons.example/icons/icon4.png";
         if (Application.internetReachability == NetworkReachability.NotReachable)
-        { yield return null; }
+        { yield break; }
 
         WWW www = new WWW(url);
         Debug.Log("dowload image on progress");
