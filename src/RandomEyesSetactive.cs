@@ -12,7 +12,7 @@ public class RandomEyesSetactive : MonoBehaviour {
 
     private void InstantiatingEyes() {
 
-        eyesProp = Instantiate(eyes[Random.Range(0, 2)]) as GameObject;
+        eyesProp = Instantiate(eyes[Random.Range(0, 2)]);
         eyesProp.transform.parent = gameObject.transform;
 
         if (gameObject.transform.parent.name == "forCharacter1")

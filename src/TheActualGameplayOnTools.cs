@@ -227,7 +227,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
 
                 }
 
-                smokeParticlePositioning = GameObject.Instantiate(smokeParticle) as GameObject;
+                smokeParticlePositioning = GameObject.Instantiate(smokeParticle);
                 smokeParticlePositioning.transform.parent = transform.parent;
                 smokeParticlePositioning.transform.localScale = new Vector3(1f, 1f, 1f);
                 smokeParticlePositioning.transform.localPosition = new Vector3(0.5f, 1.5f, 0f);
@@ -243,7 +243,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                     SoundManager.instance.loopingCancel();
                     SoundManager.instance.audioSource2.loop = false;
                     count++;
-                    particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth) as GameObject;
+                    particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth);
                     particleSystemPositioningGameobject.transform.parent = other.transform;
                     if (other.GetComponent<Collider>().name == "teeth-hole-top")
                     {
@@ -285,7 +285,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
 
                 }
 
-                brushFogParticlePositioning = GameObject.Instantiate(brushFogParticle) as GameObject;
+                brushFogParticlePositioning = GameObject.Instantiate(brushFogParticle);
                 brushFogParticlePositioning.transform.parent = transform.parent;
                 brushFogParticlePositioning.transform.localScale = new Vector3(1f, 1f, 1f);
                 brushFogParticlePositioning.transform.localPosition = new Vector3(-0f, 1.65f, 0f);
@@ -298,7 +298,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 if (other.GetComponent<Collider>().GetComponent<SpriteRenderer>().color.a <= 0.2f && count == 0)
                 {
                     count++;
-                    particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth) as GameObject;
+                    particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth);
                     particleSystemPositioningGameobject.transform.parent = other.transform;
                     if (other.GetComponent<Collider>().name == "rigth-plaque")
                     {
@@ -328,7 +328,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
 
                     if (other.GetComponent<Collider>().name == "top-teethBAD")
                     {
-                        brushFogParticlePositioning = GameObject.Instantiate(whitegoo) as GameObject;
+                        brushFogParticlePositioning = GameObject.Instantiate(whitegoo);
                         brushFogParticlePositioning.transform.parent = other.GetComponent<Collider>().transform.parent;
                         brushFogParticlePositioning.transform.localScale = new Vector3(30f, 30f, 1f);
 
@@ -345,7 +345,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                     }
                     else if (other.GetComponent<Collider>().name == "bottom-right-teethBAD")
                     {
-                        brushFogParticlePositioning = GameObject.Instantiate(whitegoo) as GameObject;
+                        brushFogParticlePositioning = GameObject.Instantiate(whitegoo);
                         brushFogParticlePositioning.transform.parent = other.GetComponent<Collider>().transform.parent;
                         brushFogParticlePositioning.transform.localScale = new Vector3(30f, 30f, 1f);
 
@@ -363,7 +363,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                     }
                     else if (other.GetComponent<Collider>().name == "bottom-left-teethBAD")
                     {
-                        brushFogParticlePositioning = GameObject.Instantiate(whitegoo) as GameObject;
+                        brushFogParticlePositioning = GameObject.Instantiate(whitegoo);
                         brushFogParticlePositioning.transform.parent = other.GetComponent<Collider>().transform.parent;
                         brushFogParticlePositioning.transform.localScale = new Vector3(30f, 30f, 1f);
 
@@ -392,7 +392,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 if (other.GetComponent<Collider>().GetComponent<SpriteRenderer>().color.a <= 0.2f && count == 0)
                 {
                     count++;
-                    particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth) as GameObject;
+                    particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth);
                     particleSystemPositioningGameobject.transform.parent = other.transform;
                     if (other.GetComponent<Collider>().name == "top-teethBAD")
                     {
@@ -429,7 +429,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 other.GetComponent<Collider>().GetComponent<TweenPosition>().Play();
                 problemToBeSolvedByRemovingAlpha = other.gameObject;
                 count++;
-                needleForChocolateRemovingPositioning = GameObject.Instantiate(needleForChocolateRemoving) as GameObject;
+                needleForChocolateRemovingPositioning = GameObject.Instantiate(needleForChocolateRemoving);
                 needleForChocolateRemovingPositioning.transform.parent = other.GetComponent<Collider>().transform;
                 needleForChocolateRemovingPositioning.transform.localScale = new Vector3(1f, 1f, 1f);
                 needleForChocolateRemovingPositioning.transform.localPosition = new Vector3(-1.75f, 0.13f, 1f);
@@ -453,7 +453,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 other.GetComponent<Collider>().GetComponent<TweenPosition>().Play();
                 problemToBeSolvedByRemovingAlpha = other.gameObject;
                 count++;
-                needleForChocolateRemovingPositioning = GameObject.Instantiate(needleForChocolateRemoving) as GameObject;
+                needleForChocolateRemovingPositioning = GameObject.Instantiate(needleForChocolateRemoving);
                 needleForChocolateRemovingPositioning.transform.parent = other.GetComponent<Collider>().transform;
                 needleForChocolateRemovingPositioning.transform.localScale = new Vector3(1f, 1f, 1f);
                 needleForChocolateRemovingPositioning.transform.localPosition = new Vector3(1.7f, -0.7f, 0f);
@@ -477,7 +477,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 other.GetComponent<Collider>().GetComponent<TweenPosition>().Play();
                 problemToBeSolvedByRemovingAlpha = other.gameObject;
                 count++;
-                needleForChocolateRemovingPositioning = GameObject.Instantiate(needleForChocolateRemoving) as GameObject;
+                needleForChocolateRemovingPositioning = GameObject.Instantiate(needleForChocolateRemoving);
                 needleForChocolateRemovingPositioning.transform.parent = other.GetComponent<Collider>().transform;
                 needleForChocolateRemovingPositioning.transform.localScale = new Vector3(1f, 1f, 1f);
                 needleForChocolateRemovingPositioning.transform.localPosition = new Vector3(3.51f, -1.31f, 1f);
@@ -507,7 +507,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                     }
                 }
 
-                sprayParticlePositioning = GameObject.Instantiate(sprayParticle) as GameObject;
+                sprayParticlePositioning = GameObject.Instantiate(sprayParticle);
                 sprayParticlePositioning.transform.parent = transform.parent;
                 sprayParticlePositioning.transform.localScale = new Vector3(1f, 1f, 1f);
                 sprayParticlePositioning.transform.localPosition = new Vector3(0.5f, 1.5f, 0f);
@@ -523,7 +523,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 if (other.GetComponent<Collider>().GetComponent<SpriteRenderer>().color.a <= 0.2f && count == 0)
                 {
                     count++;
-                    particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth) as GameObject;
+                    particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth);
                     particleSystemPositioningGameobject.transform.parent = other.transform;
                     particleSystemPositioningGameobject.transform.localPosition = new Vector3(0.1359912f, -0.74f, 8.817115e-06f);
                     StartCoroutine(HideGameobjectAfterItsDone(other.gameObject));
@@ -544,7 +544,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                     }
 
                 }
-                sprayParticlePositioning = GameObject.Instantiate(sprayParticle) as GameObject;
+                sprayParticlePositioning = GameObject.Instantiate(sprayParticle);
                 sprayParticlePositioning.transform.parent = transform.parent;
                 sprayParticlePositioning.transform.localScale = new Vector3(1f, 1f, 1f);
                 sprayParticlePositioning.transform.localPosition = new Vector3(-0.5f, 1.75f, 0f);
@@ -561,7 +561,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 if (other.GetComponent<Collider>().GetComponent<SpriteRenderer>().color.a <= 0.2f && count == 0)
                 {
                     count++;
-                    particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth) as GameObject;
+                    particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth);
                     particleSystemPositioningGameobject.transform.parent = other.transform;
                     if (other.GetComponent<Collider>().name == "Germ1")
                     {
@@ -659,7 +659,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 if (other.GetComponent<Collider>().GetComponent<SpriteRenderer>().color.a <= 0.2f && count == 0)
                 {
                     count++;
-                    particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth) as GameObject;
+                    particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth);
                     particleSystemPositioningGameobject.transform.parent = other.transform;
                     particleSystemPositioningGameobject.transform.localPosition = new Vector3(-0.2730655f, 0.3467484f, 3.288288e-07f);
                     StartCoroutine(HideGameobjectAfterItsDone(other.gameObject));
@@ -678,7 +678,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 }
 
                 count++;
-                injectionForFungusPositioning = GameObject.Instantiate(injectionForFungus) as GameObject;
+                injectionForFungusPositioning = GameObject.Instantiate(injectionForFungus);
                 injectionForFungusPositioning.transform.parent = other.GetComponent<Collider>().transform;
                 injectionForFungusPositioning.transform.localScale = new Vector3(1f, 1f, 1f);
                 injectionForFungusPositioning.transform.localPosition = new Vector3(-2.43f, -0.15f, 1f);
@@ -697,7 +697,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 }
 
                 count++;
-                injectionForFungusPositioning = GameObject.Instantiate(injectionForFungus) as GameObject;
+                injectionForFungusPositioning = GameObject.Instantiate(injectionForFungus);
                 injectionForFungusPositioning.transform.parent = other.GetComponent<Collider>().transform;
                 injectionForFungusPositioning.transform.localScale = new Vector3(1f, 1f, 1f);
                 injectionForFungusPositioning.transform.localPosition = new Vector3(1.763336f, 1.080756f, 1f);
@@ -723,7 +723,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 other.GetComponent<Collider>().GetComponent<TweenPosition>().Play();
                 problemToBeSolvedByRemovingAlpha = other.gameObject;
                 count++;
-                pluckerForBlackTeethPositioning = GameObject.Instantiate(pluckerForBlackTeeth) as GameObject;
+                pluckerForBlackTeethPositioning = GameObject.Instantiate(pluckerForBlackTeeth);
                 pluckerForBlackTeethPositioning.transform.parent = other.GetComponent<Collider>().transform;
                 pluckerForBlackTeethPositioning.transform.localScale = new Vector3(1f, 1f, 1f);
                 pluckerForBlackTeethPositioning.transform.localPosition = new Vector3(-0.62f, -1.38f, 1f);
@@ -746,7 +746,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                 other.GetComponent<Collider>().GetComponent<TweenPosition>().Play();
                 problemToBeSolvedByRemovingAlpha = other.gameObject;
                 count++;
-                pluckerForBlackTeethPositioning = GameObject.Instantiate(pluckerForBlackTeeth) as GameObject;
+                pluckerForBlackTeethPositioning = GameObject.Instantiate(pluckerForBlackTeeth);
                 pluckerForBlackTeethPositioning.transform.parent = other.GetComponent<Collider>().transform;
                 pluckerForBlackTeethPositioning.transform.localScale = new Vector3(1f, 1f, 1f);
                 pluckerForBlackTeethPositioning.transform.localPosition = new Vector3(0.8f, 1.5f, 1f);
@@ -779,7 +779,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
                     }
                 }
 
-                sprayParticlePositioning = GameObject.Instantiate(sprayParticle) as GameObject;
+                sprayParticlePositioning = GameObject.Instantiate(sprayParticle);
                 sprayParticlePositioning.transform.parent = transform.parent;
                 sprayParticlePositioning.transform.localScale = new Vector3(1f, 1f, 1f);
 
@@ -802,7 +802,7 @@ public class TheActualGameplayOnTools : MonoBehaviour
         count++;
         if (count <= 3)
         {
-            particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth) as GameObject;
+            particleSystemPositioningGameobject = GameObject.Instantiate(particleEffectOnTeeth);
             particleSystemPositioningGameobject.transform.parent = GameObject.Find("MainGamePlayPanelForCharacter4(Clone)").transform;
             particleSystemPositioningGameobject.transform.localPosition = new Vector3(-0.2730655f, -39.47188f, 3.288288e-07f);
         }
