@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class DestroyEyes : MonoBehaviour
 {
-    public DestroyEyes()
-    {
-        
-    }
     void Start()
     {
         // The object removes itself half a second after it first starts.

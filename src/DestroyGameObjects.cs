@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class DestroyGameObjects : MonoBehaviour
 {
-    public DestroyGameObjects()
-    {
-
-    }
     void Start()
     {
         // Lifetime depends on the exact object name: hole cleaner 1.2 s, brush 2.7 s, anything

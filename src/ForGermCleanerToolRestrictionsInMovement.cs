@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class ForGermCleanerToolRestrictionsInMovement : MonoBehaviour
 {
-    public ForGermCleanerToolRestrictionsInMovement()
-    {
-        
-    }
     void Start()
     {
         
